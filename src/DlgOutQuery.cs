@@ -566,7 +566,7 @@ namespace module40
 					if(!checkDateEnd(dateEnd))
 					{
 						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
-						this.txtDateStart.Focus();
+						this.txtDateEnd.Focus();
 						return;
 					}
 					if(!this.temp.Equals(""))
@@ -671,7 +671,7 @@ namespace module40
 					if(!checkDateEnd(dateEnd))
 					{
 						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
-						this.txtDateStart.Focus();
+						this.txtDateEnd.Focus();
 						return;
 					}
 					if(!this.temp.Equals(""))
@@ -884,7 +884,7 @@ namespace module40
 				char ch=e.KeyChar;
 				if( ch==(char)Keys.Back)
 				{
-					if( t.SelectionStart - pos == 10)
+					if( t.SelectionLength == 10)
 					{
 						t.Text=strDefaultDate;
 						t.SelectionStart=0;

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Resources;
-using module0.Custom;
-using DataCollect.SimpleSetup;
 using java.util;
-using module0.CheckCommon;
 
 namespace module40
 {
@@ -369,8 +366,8 @@ namespace module40
 
 		private void treeCode_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			// The root node "标准代码" is not a table. Selecting it disables the search controls and
-			// empties the grid and counter.
+			// The root node "标准代码" is not a table. Selecting it disables the search controls,
+			// empties the grid and counter, and forgets the table that was loaded.
 			String strTemp=treeCode.SelectedNode.Text;
 			treeCode.Refresh();
 			if(strTemp.Equals("标准代码"))
@@ -385,6 +382,7 @@ namespace module40
 				btnShowAll.Enabled=false;
 				tblCodeShow.Items.Clear();
 				lblShow.Text="第0项，共0项";
+				strOldTreeNodeName="";
 			}
 			else
 			{
@@ -400,9 +398,8 @@ namespace module40
 		public void Refresh(String str)
 		{
 			if(""==str) return;
-			// Reselecting the node that is already loaded does not reload it. Clicking the parent
-			// node does not reset strOldTreeNodeName, so returning to the same table afterwards
-			// keeps the current grid.
+			// Reselecting the node that is already loaded does not reload it. The root node resets
+			// strOldTreeNodeName, so a table chosen again after it is loaded anew.
 			if(str==strOldTreeNodeName) return;
 			strOldTreeNodeName=str;
 			Clear();
@@ -500,8 +497,7 @@ namespace module40
 				}
 				strSQL=strSQL+" From "+strTableName;
 			}
-			// Both query paths end here. initTable is not shown, so the grid contents come only
-			// from what it does with this SQL text.
+			// Both query paths end here. initTable fills the grid from this SQL text.
 			initTable(strSQL);
 		}
 

@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.ms.com;
-using com.ms.dll;
-using com.ms.win32;
 using com.ms.vjsharp;
 
 

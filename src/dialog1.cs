@@ -1,11 +1,6 @@
 using System;
 using System.Collections;
-using com.ms.win32;
-using com.ms.wfc.app;
-using com.ms.wfc.core;
 using com.ms.wfc.data;
-using com.ms.wfc.ui;
-using com.ms.wfc.html;
 using module0;
 
 namespace module40
@@ -122,14 +117,14 @@ namespace module40
                 nb.BULK_GOODS_DESC = new BULK_GOODS_RECORD[1];
                 // The field name here is "BULKNO", while the SELECT names the column BulkNo. The
                 // two match only if the provider looks up field names without regard to case.
-                nb.BULK_BASE.BULK_NO = GlobalFunc.getCorrectValue(rtst.getField("BULKNO").getString());
-                nb.BULK_BASE.EnterpriseCode = GlobalFunc.getCorrectValue(rtst.getField("EnterpriseCode").getString());
+                nb.BULK_BASE.BULK_NO = DlgOutQuery.getCorrectValue(rtst.getField("BULKNO").getString());
+                nb.BULK_BASE.EnterpriseCode = DlgOutQuery.getCorrectValue(rtst.getField("EnterpriseCode").getString());
                 nb.BULK_GOODS_DESC[0] = new BULK_GOODS_RECORD();
-                nb.BULK_GOODS_DESC[0].HS_CODE= GlobalFunc.getCorrectValue(rtst.getField("HsCode").getString());
-                nb.BULK_GOODS_DESC[0].GOODS_CN= GlobalFunc.getCorrectValue(rtst.getField("CnName").getString());
-                nb.BULK_GOODS_DESC[0].QUANTITY= GlobalFunc.getCorrectValue(rtst.getField("Quantity_Sta").getString());
-                nb.BULK_GOODS_DESC[0].ORI_AREA_CODE= GlobalFunc.getCorrectValue(rtst.getField("ManuPlaceCode").getString());
-                nb.BULK_GOODS_DESC[0].GOODS_MODEL= GlobalFunc.getCorrectValue(rtst.getField("Model").getString());
+                nb.BULK_GOODS_DESC[0].HS_CODE= DlgOutQuery.getCorrectValue(rtst.getField("HsCode").getString());
+                nb.BULK_GOODS_DESC[0].GOODS_CN= DlgOutQuery.getCorrectValue(rtst.getField("CnName").getString());
+                nb.BULK_GOODS_DESC[0].QUANTITY= DlgOutQuery.getCorrectValue(rtst.getField("Quantity_Sta").getString());
+                nb.BULK_GOODS_DESC[0].ORI_AREA_CODE= DlgOutQuery.getCorrectValue(rtst.getField("ManuPlaceCode").getString());
+                nb.BULK_GOODS_DESC[0].GOODS_MODEL= DlgOutQuery.getCorrectValue(rtst.getField("Model").getString());
                 vArray.Add(nb);
                 rtst.moveNext();
             }
@@ -173,10 +168,10 @@ namespace module40
             {
                 BULK_MAINBASE nb = new BULK_MAINBASE();
 				
-                bulkno = GlobalFunc.getCorrectValue(rtst.getField("BulkNo").getString());
+                bulkno = DlgOutQuery.getCorrectValue(rtst.getField("BulkNo").getString());
                 nb.BULK_NO = bulkno;
 				
-                regno = GlobalFunc.getCorrectValue(rtst.getField("EnterpriseCode").getString());
+                regno = DlgOutQuery.getCorrectValue(rtst.getField("EnterpriseCode").getString());
                 nb.EnterpriseCode = regno;
                 vArray.Add(nb);
                 rtst.moveNext();
@@ -546,6 +541,76 @@ namespace module40
         public const int CONSIGNORCNAME = 29; //发货人中文名
         public const int CONSIGNORENAME = 30; //发货人英文名
         public const int GOODSNAME = 31; //商品名称
+
+        /// <summary>
+        /// Lists the code table of kind nKind in box, an entry "code：name" per row in code order,
+        /// and leaves the text that the caller set. Only PACK_TYPE has its table here.
+        /// </summary>
+        public static void initComboBox(System.Windows.Forms.ComboBox box, int nKind)
+        {
+            if (nKind != PACK_TYPE)
+                return;
+            String strText = box.Text;
+            fillComboBox(box, "Select Pack_Type_Code,Pack_Cname From CiqS_T_Pack_Type order by Pack_Type_Code ASC",
+                null, "Pack_Type_Code", "Pack_Cname");
+            box.Text = strText;
+        }
+
+        /// <summary>
+        /// Looks the box's text up in strTable: the rows whose code, Chinese name or English name
+        /// holds it (and strCondition, where it is not empty), in strOrder's order. With matches the
+        /// box lists them and shows the first, and 1 is returned; with none 0, and the box stays as
+        /// it is.
+        /// </summary>
+        public static int setExCombox(System.Windows.Forms.ComboBox box, String strCodeField, String strCnField,
+            String strEnField, String strTable, String strOrder, String strCondition)
+        {
+            String strText = "%" + box.Text.Trim() + "%";
+            String str = "Select " + strCodeField + "," + strCnField + " From " + strTable + " where (" + strCodeField
+                + " like ? or " + strCnField + " like ? or " + strEnField + " like ?)";
+            if (!strCondition.Equals(""))
+                str = str + " and " + strCondition;
+            if (fillComboBox(box, str + " " + strOrder, new object[] { strText, strText, strText }, strCodeField, strCnField) == 0)
+                return 0;
+            box.SelectedIndex = 0;
+            return 1;
+        }
+
+        /// <summary>
+        /// Puts the rows of the query in box in place of its list, as "code：name", and returns how
+        /// many there are. With no rows, or on an ADO error, the box is left as it is.
+        /// </summary>
+        private static int fillComboBox(System.Windows.Forms.ComboBox box, String str, object[] parameters,
+            String strCodeField, String strCnField)
+        {
+            Command stmt = new Command();
+            stmt.setActiveConnection(ClsDataBaseCheck.getConn());
+            stmt.setCommandText(str);
+            Recordset rtst;
+            try 
+            {
+                rtst = stmt.execute(parameters);
+            } 
+            catch (AdoException e)
+            {
+                Console.WriteLine(e.ToString());
+                return 0;
+            }
+            ArrayList vArray = new ArrayList();
+            while (!rtst.getEOF()) 
+            {
+                vArray.Add(DlgOutQuery.getCorrectValue(rtst.getField(strCodeField).getString()) + "："
+                    + DlgOutQuery.getCorrectValue(rtst.getField(strCnField).getString()));
+                rtst.moveNext();
+            }
+            rtst.close();
+            if (vArray.Count > 0)
+            {
+                box.Items.Clear();
+                box.Items.AddRange(vArray.ToArray());
+            }
+            return vArray.Count;
+        }
     }
 
     public class ClsLicPer
