@@ -1,4 +1,4 @@
--- module40's tables: the standard code tables that DlgStdCode lists, the outbound
+-- The tables of module40: the standard code tables that DlgStdCode lists, the outbound
 -- applications that DlgOutQuery finds, and the bulk goods of ClsBulkSyn. No data rows.
 -- sqlite3 module40.db < db/schema.sql
 
@@ -22,7 +22,7 @@ CREATE TABLE CiqS_T_Pack_Type (Pack_Type_Code varchar(20) PRIMARY KEY, Pack_Cnam
 
 CREATE TABLE Ciq_Out_Apl (
   inv_no varchar(20) PRIMARY KEY,
-  SendFlag integer NOT NULL DEFAULT 0, -- 0 to 3, as DlgOutQuery's status box lists them
+  SendFlag integer NOT NULL DEFAULT 0, -- 0 to 3, as the status box of DlgOutQuery lists them
   Input_date varchar(19),              -- 'yyyy-MM-dd HH:mm:ss'
   Out_apl_no varchar(20),
   Consignor_code varchar(20),
