@@ -1086,6 +1086,7 @@ namespace module40
 				}
 				else if(index>1)
 				{
+					this.strInvNo="";
 					for(int i=0;i<index;i++)
 					{
 						ListViewItem item=lvResult.SelectedItems[i];
@@ -1093,7 +1094,7 @@ namespace module40
 						String strSt=item.SubItems[2].Text;						
 						if(!strInvNo.Equals(""))
 						{							
-							if(i==0)
+							if(this.strInvNo.Equals(""))
 							{
 								this.strInvNo=strInvNo;
 								this.strSendFlag=strSt;

@@ -97,6 +97,7 @@ namespace module40
 			this.label1.Size = new System.Drawing.Size(79,17);
 			this.label1.TabIndex = 14;
 			this.label1.Text = "卫生处理情况";
+			this.cbxSanitation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbxSanitation.Items.AddRange(new System.Object[]{"已处理", "未处理"});
 			this.cbxSanitation.Location = new System.Drawing.Point(106,14);
 			this.cbxSanitation.Name = "cbxSanitation";

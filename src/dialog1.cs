@@ -60,12 +60,13 @@ namespace module40
             } 
             catch (AdoException e)
             {
-				
+                Console.WriteLine(e.ToString());
+                return new NT_BULK[0];
             }
             // Any row of BulkType '0' whose Serial has no ':' triggers a notice to the user and
             // then a delete of all such rows, before the list is read. Rows whose Serial contains
             // ':' are kept. The check and the delete use the same WHERE clause, so only the rows
-            // that were found are removed.
+            // that were found are removed. An ADO error in any query here returns an empty array.
             if (!rtst.getEOF())
             {
                 rtst.close();
@@ -82,9 +83,12 @@ namespace module40
                 } 
                 catch (AdoException e)
                 {
-				
+                    Console.WriteLine(e.ToString());
+                    return new NT_BULK[0];
                 }
             }
+            else
+                rtst.close();
 			
             NT_BULK nb;
             str = 
@@ -94,13 +98,12 @@ namespace module40
             stmt.setCommandText(str);
             try 
             {
-                // If this query throws, rtst still refers to the recordset closed above, or is
-                // null if no query has run yet. The loop below then reads that object.
                 rtst = stmt.execute();
             } 
             catch (AdoException e)
             {
-				
+                Console.WriteLine(e.ToString());
+                return new NT_BULK[0];
             }
 			
             ArrayList vArray = new ArrayList();
@@ -157,7 +160,8 @@ namespace module40
             } 
             catch (AdoException e)
             {
-				
+                Console.WriteLine(e.ToString());
+                return new ArrayList();
             }
 			
             ArrayList vArray = new ArrayList();
@@ -215,15 +219,14 @@ namespace module40
 		}
 
 		/// <summary>
-		/// Update is called only when Find sees a (BulkNo, RegNo) match, but the value returned is
-		/// Find's result, not Update's. Update then changes rows by BulkNo alone, so rows under
-		/// other RegNo values with the same BulkNo change too.
+		/// Update is called only when Find sees a (BulkNo, RegNo) match, and Update's result is
+		/// returned. Update changes the rows of that BulkNo and RegNo alone.
 		/// </summary>
 		private bool BulkUpDate(BULK_STATE_UPDATE bsu)
 		{
             bool rel = false;
             if(rel = Find(bsu.BULK_STATE.BULK_NO, bsu.BULK_STATE.REG_NO))
-                Update(bsu);
+                rel = Update(bsu);
             return rel;
         }
 
@@ -302,8 +305,8 @@ namespace module40
 
         /// <summary>
         /// This rejects a null bulk, a null base, or an empty goods array without touching the
-        /// table. Otherwise it writes one row per goods record, using the same BulkNo, RegNo and
-        /// BulkType for every row.
+        /// table. Otherwise it writes one row per goods record, using the same BulkNo, RegNo,
+        /// BulkType and EnterpriseCode for every row.
         /// </summary>
         private bool Insert(NT_BULK nb)
         {
@@ -326,13 +329,13 @@ namespace module40
                         +",Weight,WeightUnitCode,WeightUnit,Weight_Sta,WeightUnitCode_Sta,WeightUnit_Sta"
                         +",PackQuantity,PackUnitCode,PackUnit,Price,Amount,MoneyUnitCode,MoneyUnit,ManuPlaceCode,ManuPlace"
                         +",PurposeCode,PurposeName,CHECKUP_TYPE_CODE,CHECKUP_TYPE_NAME,INSP_MODE_CODE,INSP_MODE_NAME,CHECKUP_WORK_CODE"
-                        +",CHECKUP_WORK_NAME,CONDITION_FLAG_CODE,CONDITION_FLAG_NAME,ManuCode,ManuName) VALUES ('" 
+                        +",CHECKUP_WORK_NAME,CONDITION_FLAG_CODE,CONDITION_FLAG_NAME,ManuCode,ManuName,EnterpriseCode) VALUES ('" 
                         + GlobalFunc.getSqlString(nb.BULK_BASE.BULK_NO) + "','" 
                         + GlobalFunc.getSqlString(nb.BULK_BASE.REG_NO) + "','"
                         + GlobalFunc.getSqlString(nb.BULK_BASE.BULK_TYPE) + "','" 
                         + GlobalFunc.getSqlString(nb.BULK_GOODS_DESC[i].SERIAL_NO) + "','" 
                         + GlobalFunc.getSqlString(nb.BULK_GOODS_DESC[i].HS_CODE) + "','" 
-                        + GlobalFunc.getSqlString("") + "','" 
+                        + GlobalFunc.getSqlString(nb.BULK_GOODS_DESC[i].GOODS_MODEL) + "','" 
                         + GlobalFunc.getSqlString("") + "','" 
                         + GlobalFunc.getSqlString(nb.BULK_GOODS_DESC[i].GOODS_CN) + "','" 
                         + GlobalFunc.getSqlString("") + "','" 
@@ -370,7 +373,8 @@ namespace module40
                         + GlobalFunc.getSqlString("") + "','" 
                         + GlobalFunc.getSqlString("") + "','" 
                         + GlobalFunc.getSqlString(nb.BULK_GOODS_DESC[i].PROD_REG_NO) + "','" 
-                        + GlobalFunc.getSqlString("") + "')";
+                        + GlobalFunc.getSqlString("") + "','" 
+                        + GlobalFunc.getSqlString(nb.BULK_BASE.EnterpriseCode) + "')";
 					
                     stmt.setCommandText(str);
                     try 
@@ -393,12 +397,13 @@ namespace module40
 
         private bool Update(BULK_STATE_UPDATE bu)
         {
-            // The WHERE clause filters on BulkNo only, so all RegNo and EnterpriseCode values for
-            // that bulk receive the new BulkType.
+            // The WHERE clause filters on BulkNo and RegNo, as Find does, so other RegNo values
+            // for that bulk keep their BulkType.
             String str =
                 "UPDATE Ciq_Out_Apl_Bulk_Goods SET "
                 +"BulkType='" + GlobalFunc.getSqlString(bu.BULK_STATE.BULK_TYPE) + "' "
-                +"WHERE BulkNo ='" + GlobalFunc.getSqlString(bu.BULK_STATE.BULK_NO) + "'";			
+                +"WHERE BulkNo ='" + GlobalFunc.getSqlString(bu.BULK_STATE.BULK_NO) + "'"
+                +" AND RegNo = '" + GlobalFunc.getSqlString(bu.BULK_STATE.REG_NO) + "'";			
 
             stmt.setCommandText(str);
             int rel = 0;
