@@ -50,8 +50,7 @@ namespace module40
 
 		public virtual NT_BULK[] GetBulks()
 		{
-            String str = "";
-            str = "Select * from Ciq_Out_Apl_Bulk_Goods where serial not  like '%:%' and bulktype='0'";
+            String str = "Select * from Ciq_Out_Apl_Bulk_Goods where serial not  like '%:%' and bulktype='0'";
             
             stmt.setCommandText(str);
             try 
@@ -115,7 +114,6 @@ namespace module40
             {
 				
                 nb = new NT_BULK();
-                nb = new NT_BULK();
                 nb.BULK_BASE = new BULK_BASE();
                 nb.BULK_GOODS_DESC = new BULK_GOODS_RECORD[1];
                 // The field name here is "BULKNO", while the SELECT names the column BulkNo. The
@@ -135,8 +133,7 @@ namespace module40
 			
             // This copies the ArrayList into a typed array. When no rows match, the result is an
             // empty array, never null.
-            int v = vArray.Count;
-            NT_BULK[] vBulk = new NT_BULK[v];
+            NT_BULK[] vBulk = new NT_BULK[vArray.Count];
             for(int i = 0; i<vArray.Count;i++)
                 vBulk[i] =(NT_BULK)vArray[i];
 			
@@ -166,17 +163,12 @@ namespace module40
 			
             ArrayList vArray = new ArrayList();
 			
-            String bulkno="";			
-            String regno="";
             while (!rtst.getEOF()) 
             {
                 BULK_MAINBASE nb = new BULK_MAINBASE();
 				
-                bulkno = DlgOutQuery.getCorrectValue(rtst.getField("BulkNo").getString());
-                nb.BULK_NO = bulkno;
-				
-                regno = DlgOutQuery.getCorrectValue(rtst.getField("EnterpriseCode").getString());
-                nb.EnterpriseCode = regno;
+                nb.BULK_NO = DlgOutQuery.getCorrectValue(rtst.getField("BulkNo").getString());
+                nb.EnterpriseCode = DlgOutQuery.getCorrectValue(rtst.getField("EnterpriseCode").getString());
                 vArray.Add(nb);
                 rtst.moveNext();
             }
@@ -193,10 +185,7 @@ namespace module40
 		/// </summary>
 		public virtual bool BulkTypeUpDate(String strBulkNo,String strEnterpriseCode, int nType)
 		{
-            String str="";
-            String sb = Convert.ToString(nType);
-			
-            str ="UPDATE Ciq_Out_Apl_Bulk_Goods SET BulkType='" + GlobalFunc.getSqlString(sb)
+            String str ="UPDATE Ciq_Out_Apl_Bulk_Goods SET BulkType='" + GlobalFunc.getSqlString(Convert.ToString(nType))
                 +"' WHERE BulkNo ='" + GlobalFunc.getSqlString(strBulkNo)
                 +"' and EnterpriseCode='" + GlobalFunc.getSqlString(strEnterpriseCode) +"'";
             stmt.setCommandText(str);
