@@ -82,8 +82,8 @@ namespace module40
 			// Must come after InitializeComponent, since it writes into the controls created
 			// there.
 			UpdateData(true);
-			// The code list for type 3 is loaded after the combo box text has been set.
-			ClsCode.initComboBox(cbxAddPack,3);
+			// The pack-type code list is loaded after the combo box text has been set.
+			ClsCode.initComboBox(cbxAddPack,ClsCode.PACK_TYPE);
 		}
 
 		/// <summary>
@@ -348,7 +348,6 @@ namespace module40
                 strFactory=txtFactory.Text.Trim();
                 strLong=txtLong.Text.Trim();
                 strWide=txtWide.Text.Trim();
-                strLong=txtLong.Text.Trim();
                 strHeight=txtHeight.Text.Trim();
             }
         }
@@ -375,7 +374,7 @@ namespace module40
 
 			//控件进入消息：用于选中内容
 
-			string strType=((System.Object)sender).GetType().Name.ToUpper();
+			string strType=sender.GetType().Name.ToUpper();
 			// Any sender whose type name does not end in TEXTBOX is cast to ComboBox; only these
 			// two control kinds may be wired to this handler.
 			if(strType.EndsWith("TEXTBOX"))
@@ -438,7 +437,7 @@ namespace module40
 		private void Validating(System.Object sender, System.ComponentModel.CancelEventArgs e) {
 			//控件失败消息：用于描述控件失败的内容
 
-			string strType=((System.Object)sender).GetType().Name.ToUpper();
+			string strType=sender.GetType().Name.ToUpper();
 			if(strType.EndsWith("COMBOBOX")) {
 				System.Windows.Forms.ComboBox comBox=((System.Windows.Forms.ComboBox)sender);
 				string strValue=(comBox.Text).Trim();

@@ -280,11 +280,11 @@ namespace module40
 				cbxSanitation.SelectedIndex = 0;
 				// The test is > 0, not >= 0, because index 0 holds the leading "0" or "1" digit.
 				// For "0|a|c", 'a' sits at index 2 and 'c' at index 4.
-				if (strSanitationValue.IndexOf(((System.Char) 'a')) > 0)
+				if (strSanitationValue.IndexOf('a') > 0)
 					chkWorm.Checked = true;
-				if (strSanitationValue.IndexOf(((System.Char) 'b')) > 0)
+				if (strSanitationValue.IndexOf('b') > 0)
 					chksterilize.Checked = true;
-				if (strSanitationValue.IndexOf(((System.Char) 'c')) > 0)
+				if (strSanitationValue.IndexOf('c') > 0)
 					chkSuffocating.Checked = true;
 			}
 		}
