@@ -62,7 +62,7 @@ namespace module40
 
 		public string temp="";
 		public string inv_no="";
-		public int sendFlag=4;
+		public int sendFlag=All;
 		public string dateStart="";
 		public string dateEnd="";
 		public string outAplNo="";
@@ -106,7 +106,7 @@ namespace module40
 		public virtual void InitData()
 		{
 			// This selects the last item, index 4, which queries every status through
-			// "SendFlag>=0". The ListBox is a DropDownList, so after this the index is never -1
+			// "SendFlag>=0". The combo box is a DropDownList, so after this the index is never -1
 			// unless code changes it.
 			this.comboBox1.SelectedIndex=this.comboBox1.Items.Count-1;
 			// "0000-00-00" is the blank placeholder for the start date. checkDateStart accepts it,
@@ -512,13 +512,13 @@ namespace module40
 				
 				// The combo index is used directly as the SendFlag value for indexes 0–3. Index 4
 				// becomes "SendFlag>=0". If the index is -1, no status condition is added.
-				if(this.sendFlag>=0 && this.sendFlag<4)
+				if(this.sendFlag>=0 && this.sendFlag<All)
 					if(!this.temp.Equals(""))
 						this.temp=this.temp+" AND "+"SendFlag="+this.sendFlag;
 					else
 						this.temp=" SendFlag="+this.sendFlag;
 				
-				if(this.sendFlag==4)
+				if(this.sendFlag==All)
 					if(!this.temp.Equals(""))
 						this.temp=this.temp+" AND "+"SendFlag>=0";
 					else
@@ -530,7 +530,7 @@ namespace module40
 				{										
 					if(!checkDateStart(dateStart))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateStart.Focus();
 						return;
 					}
@@ -544,7 +544,7 @@ namespace module40
 				{
 					if(!checkDateEnd(dateEnd))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateEnd.Focus();
 						return;
 					}					
@@ -558,14 +558,14 @@ namespace module40
 				{					
 					if(!checkDateStart(dateStart))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateStart.Focus();
 						return;
 					}
 					
 					if(!checkDateEnd(dateEnd))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateEnd.Focus();
 						return;
 					}
@@ -618,13 +618,13 @@ namespace module40
 				if(!this.inv_no.Equals(""))	
 					this.temp=" inv_no='"+GlobalFunc.getSqlString(inv_no)+"'";	
 				
-				if(this.sendFlag>=0 && this.sendFlag<4)
+				if(this.sendFlag>=0 && this.sendFlag<All)
 					if(!this.temp.Equals(""))
 						this.temp=this.temp+" AND "+"SendFlag="+this.sendFlag;
 					else
 						this.temp=" SendFlag="+this.sendFlag;
 
-				if(this.sendFlag==4)
+				if(this.sendFlag==All)
 					
 					if(!this.temp.Equals(""))
 						this.temp=this.temp+" AND "+"SendFlag>=0";
@@ -635,7 +635,7 @@ namespace module40
 				{
 					if(!checkDateStart(dateStart))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateStart.Focus();
 						return;
 					}
@@ -649,7 +649,7 @@ namespace module40
 				{
 					if(!checkDateEnd(dateEnd))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateEnd.Focus();
 						return;
 					}					
@@ -663,14 +663,14 @@ namespace module40
 				{
 					if(!checkDateStart(dateStart))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"起始日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateStart.Focus();
 						return;
 					}
 
 					if(!checkDateEnd(dateEnd))
 					{
-						MessageBox.Show((System.Windows.Forms.Form)this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+						MessageBox.Show(this,"终止日期填写错误,请修改","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						this.txtDateEnd.Focus();
 						return;
 					}
@@ -717,9 +717,9 @@ namespace module40
 			{
 				if( !dateStart.Equals("0000-00-00"))
 				{
-					strYear =dateStart.Substring(0, 4-0);
-					strMonth = dateStart.Substring(5, 7-5);
-					strDay = dateStart.Substring(8, 10-8);
+					strYear =dateStart.Substring(0, 4);
+					strMonth = dateStart.Substring(5, 2);
+					strDay = dateStart.Substring(8, 2);
 					if( !strYear.StartsWith("2") ||
 						strMonth.Equals("00") ||
 						strDay.Equals("00"))
@@ -741,9 +741,9 @@ namespace module40
 		{
 				if(!dateEnd.Equals("0000-00-00"))
 				{
-				strYear =dateEnd.Substring(0, 4-0);
-				strMonth = dateEnd.Substring(5, 7-5);
-				strDay = dateEnd.Substring(8, 10-8);
+				strYear =dateEnd.Substring(0, 4);
+				strMonth = dateEnd.Substring(5, 2);
+				strDay = dateEnd.Substring(8, 2);
 				if( !strYear.StartsWith("2") ||
 					strMonth.Equals("00") ||
 					strDay.Equals("00") )
@@ -769,7 +769,7 @@ namespace module40
 			{
 				int index=lvResult.SelectedItems.Count;
 				if(index==0)				
-					MessageBox.Show((System.Windows.Forms.Form)this,"您需要首先选择将打开的单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+					MessageBox.Show(this,"您需要首先选择将打开的单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				else
 				{
 					ListViewItem item=this.lvResult.SelectedItems[0];				
@@ -789,12 +789,11 @@ namespace module40
 		/// </summary>
 		private void lvResult_ColumnClik(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
-			bool changeStatus=true;
 			if(e.Column<=0)
 				return;
 			else
 			{
-				bSortStatus[e.Column-1]^=changeStatus;
+				bSortStatus[e.Column-1]^=true;
 				GlobalFunc.SortTextItems(lvResult, e.Column, bSortStatus[e.Column-1],0,-1);
 			}			
 		}
@@ -1074,7 +1073,7 @@ namespace module40
 			int index=lvResult.SelectedItems.Count;
 			if(index==0)
 			{
-				MessageBox.Show((System.Windows.Forms.Form)this,"您需要首先选择单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
+				MessageBox.Show(this,"您需要首先选择单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.strInvNo="";
 			}
 			else
@@ -1132,7 +1131,7 @@ namespace module40
 		// </exception>
 		public virtual Object MemberwiseClone()
 		{
-			com.ms.vjsharp.lang.ObjectImpl.clone((object)this);
+			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}
 	}
