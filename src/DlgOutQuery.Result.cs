@@ -9,7 +9,7 @@ namespace module40
 		/// <summary>
 		/// Lists in lvResult, in place of what was there, the declarations that meet condition (a
 		/// WHERE condition of given SQL), by inv_no: the status image, 录入序号, the status name as
-		/// comboBox1 lists it, 创建时间 and 报检号.
+		/// cbxStatus lists it, 创建时间 and 报检号.
 		/// </summary>
 		public virtual void initlvResult(string condition)
 		{
@@ -29,7 +29,7 @@ namespace module40
 				int nSendFlag=System.Convert.ToInt32(rtst.getField("SendFlag").getString());
 				ListViewItem item=new ListViewItem("",nSendFlag);
 				item.SubItems.Add(getCorrectValue(rtst.getField("inv_no").getString()));
-				item.SubItems.Add((string)this.comboBox1.Items[nSendFlag]);
+				item.SubItems.Add((string)this.cbxStatus.Items[nSendFlag]);
 				item.SubItems.Add(getCorrectValue(rtst.getField("Input_date").getString()));
 				item.SubItems.Add(getCorrectValue(rtst.getField("Out_apl_no").getString()));
 				this.lvResult.Items.Add(item);

@@ -78,7 +78,7 @@ namespace module40
 		private System.Windows.Forms.Button btnReset;
 		private System.Windows.Forms.ListView lvResult;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.ComboBox comboBox1;
+		private System.Windows.Forms.ComboBox cbxStatus;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.ImageList imageStatus;
@@ -108,7 +108,7 @@ namespace module40
 			// This selects the last item, index 4, which queries every status through
 			// "SendFlag>=0". The combo box is a DropDownList, so after this the index is never -1
 			// unless code changes it.
-			this.comboBox1.SelectedIndex=this.comboBox1.Items.Count-1;
+			this.cbxStatus.SelectedIndex=this.cbxStatus.Items.Count-1;
 			// "0000-00-00" is the blank placeholder for the start date. checkDateStart accepts it,
 			// and KeyPressDate and txtDateStart_TextChanged restore it.
 			this.txtDateStart.Text="0000-00-00";
@@ -126,8 +126,8 @@ namespace module40
 			if( StringImpl.length(strDay) < 2 )
 				strDay="0"+strDay;
 
-			String strToday=strYear+"-"+strMonth+"-"+strDay;
-			this.txtDateEnd.Text=strToday;
+			String strTomorrow=strYear+"-"+strMonth+"-"+strDay;
+			this.txtDateEnd.Text=strTomorrow;
 			this.chkBlurredQuery.Checked=true;
 		}
 
@@ -166,7 +166,7 @@ namespace module40
 			this.label3 = new System.Windows.Forms.Label();
 			this.txtDateStart = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
-			this.comboBox1 = new System.Windows.Forms.ComboBox();
+			this.cbxStatus = new System.Windows.Forms.ComboBox();
 			this.label1 = new System.Windows.Forms.Label();
 			this.btnReset = new System.Windows.Forms.Button();
 			this.btnQuery = new System.Windows.Forms.Button();
@@ -200,7 +200,7 @@ namespace module40
 																					this.label3,
 																					this.txtDateStart,
 																					this.label2,
-																					this.comboBox1,
+																					this.cbxStatus,
 																					this.label1,
 																					this.btnReset,
 																					this.btnQuery,
@@ -314,20 +314,20 @@ namespace module40
 			this.label2.TabIndex = 6;
 			this.label2.Text = "创建时间";
 			// 
-			// comboBox1
+			// cbxStatus
 			// 
-			this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBox1.Items.AddRange(new object[] {
+			this.cbxStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbxStatus.Items.AddRange(new object[] {
 														   "未选择单证",
 														   "待发送单证",
 														   "无回执单证",
 														   "有回执单证",
 														   "所有单证"});
-			this.comboBox1.Location = new System.Drawing.Point(304, 77);
-			this.comboBox1.Name = "comboBox1";
-			this.comboBox1.Size = new System.Drawing.Size(112, 20);
-			this.comboBox1.TabIndex = 6;
-			this.comboBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
+			this.cbxStatus.Location = new System.Drawing.Point(304, 77);
+			this.cbxStatus.Name = "cbxStatus";
+			this.cbxStatus.Size = new System.Drawing.Size(112, 20);
+			this.cbxStatus.TabIndex = 6;
+			this.cbxStatus.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
 			// 
 			// label1
 			// 
@@ -500,7 +500,7 @@ namespace module40
 			
 			this.temp="";
 			this.inv_no=this.txtNumber.Text.Trim();
-			this.sendFlag=this.comboBox1.SelectedIndex;
+			this.sendFlag=this.cbxStatus.SelectedIndex;
 			this.dateStart=this.txtDateStart.Text.Trim();
 			this.dateEnd=this.txtDateEnd.Text.Trim();
 			this.outAplNo=this.txtOutAplNo.Text.Trim();
@@ -608,7 +608,7 @@ namespace module40
 			
 			this.temp="";
 			this.inv_no=this.txtNumber.Text.Trim();
-			this.sendFlag=this.comboBox1.SelectedIndex;
+			this.sendFlag=this.cbxStatus.SelectedIndex;
 			this.dateStart=this.txtDateStart.Text.Trim();
 			this.dateEnd=this.txtDateEnd.Text.Trim();
 			this.outAplNo=this.txtOutAplNo.Text.Trim();
@@ -767,8 +767,8 @@ namespace module40
 				return;
 			else
 			{
-				int index=lvResult.SelectedItems.Count;
-				if(index==0)				
+				int nCount=lvResult.SelectedItems.Count;
+				if(nCount==0)				
 					MessageBox.Show(this,"您需要首先选择将打开的单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				else
 				{
@@ -800,7 +800,7 @@ namespace module40
 		private void btnReset_Click(object sender, System.EventArgs e)
 		{
 			this.txtNumber.Clear();
-			this.comboBox1.SelectedIndex=this.comboBox1.Items.Count-1;
+			this.cbxStatus.SelectedIndex=this.cbxStatus.Items.Count-1;
 			this.txtDateStart.Text="0000-00-00";
 
 			System.DateTime curTime=System.DateTime.Now;
@@ -813,8 +813,8 @@ namespace module40
 			if( StringImpl.length(strDay) < 2 )
 				strDay="0"+strDay;
 
-			String strToday=strYear+"-"+strMonth+"-"+strDay;
-			this.txtDateEnd.Text=strToday;			
+			String strTomorrow=strYear+"-"+strMonth+"-"+strDay;
+			this.txtDateEnd.Text=strTomorrow;			
 			
 			this.txtOutAplNo.Clear();
 			this.txtConsignorCode.Clear();
@@ -845,7 +845,7 @@ namespace module40
 				if( sender.Equals(this.txtDateStart) )
 					this.txtDateEnd.Focus();
 				else if( sender.Equals(this.txtDateEnd) )
-					this.comboBox1.Focus();
+					this.cbxStatus.Focus();
 				return;
 			}
 			else
@@ -864,8 +864,8 @@ namespace module40
 						strMonth="0"+strMonth;
 					if( StringImpl.length(strDay) < 2 )
 						strDay="0"+strDay;
-					String strToday=strYear+"-"+strMonth+"-"+strDay;
-					strDefaultDate=strToday;
+					String strTomorrow=strYear+"-"+strMonth+"-"+strDay;
+					strDefaultDate=strTomorrow;
 				}
 				TextBox t=(TextBox)sender;
 				
@@ -1047,7 +1047,7 @@ namespace module40
 					this.txtConsignorCname.Focus();
 				else if( sender.Equals(this.txtConsignorCname))
 					this.txtDateStart.Focus();
-				else if( sender.Equals(this.comboBox1))
+				else if( sender.Equals(this.cbxStatus))
 					this.btnQuery.Focus();
 			}
 		}
@@ -1070,23 +1070,23 @@ namespace module40
 		/// </summary>
 		private void btnSure_Click(object sender, System.EventArgs e)
 		{
-			int index=lvResult.SelectedItems.Count;
-			if(index==0)
+			int nCount=lvResult.SelectedItems.Count;
+			if(nCount==0)
 			{
 				MessageBox.Show(this,"您需要首先选择单证！","提示信息",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.strInvNo="";
 			}
 			else
 			{
-				if(index==1)
+				if(nCount==1)
 				{
 					this.strInvNo=this.lvResult.SelectedItems[0].SubItems[1].Text;
 					this.strSendFlag=this.lvResult.SelectedItems[0].SubItems[2].Text;
 				}
-				else if(index>1)
+				else if(nCount>1)
 				{
 					this.strInvNo="";
-					for(int i=0;i<index;i++)
+					for(int i=0;i<nCount;i++)
 					{
 						ListViewItem item=lvResult.SelectedItems[i];
 						String strInvNo=item.SubItems[1].Text;

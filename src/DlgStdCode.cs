@@ -705,13 +705,13 @@ namespace module40
 		private void showNumber()
 		{
 			int nSelect=0;
-			ListView.SelectedListViewItemCollection selectedIndices=tblCodeShow.SelectedItems;
+			ListView.SelectedListViewItemCollection selectedItems=tblCodeShow.SelectedItems;
 
 			// When nothing is selected, the index is -1, so the label shows item 0. For example,
 			// the third row of 50 selected gives "第3项，共50项".
-			if(selectedIndices==null) nSelect=-1;
-			else if(selectedIndices.Count<1) nSelect=-1;
-			else nSelect=selectedIndices[0].Index;
+			if(selectedItems==null) nSelect=-1;
+			else if(selectedItems.Count<1) nSelect=-1;
+			else nSelect=selectedItems[0].Index;
 			int nItems=tblCodeShow.Items.Count;
 			String str="第"+(nSelect+1)+"项，共"+(java.lang.Integer.toString(nItems))+"项";
 			lblShow.Text=str;

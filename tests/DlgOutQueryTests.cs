@@ -77,7 +77,7 @@ namespace module40.Tests
 		public void StatusAndDateRangeFilter()
 		{
 			Open(false);
-			ComboBox status = Ui.Get<ComboBox>(dlg, "comboBox1");
+			ComboBox status = Ui.Get<ComboBox>(dlg, "cbxStatus");
 			Assert.Equal("A001 A002 B003 B004", Query(null, null));
 			status.SelectedIndex = 2;
 			Assert.Equal("B003", Query(null, null));
@@ -157,13 +157,13 @@ namespace module40.Tests
 		public void ResetPutsBackTheDefaults()
 		{
 			Open(false);
-			Ui.Get<ComboBox>(dlg, "comboBox1").SelectedIndex = 1;
+			Ui.Get<ComboBox>(dlg, "cbxStatus").SelectedIndex = 1;
 			Ui.Get<TextBox>(dlg, "txtDateStart").Text = "2026-01-01";
 			Ui.Get<CheckBox>(dlg, "chkBlurredQuery").Checked = false;
 			Query("txtNumber", "A002");
 			Ui.Click(Ui.Get<Button>(dlg, "btnReset"));
 			Assert.Equal("", Ui.Get<TextBox>(dlg, "txtNumber").Text);
-			Assert.Equal(4, Ui.Get<ComboBox>(dlg, "comboBox1").SelectedIndex);
+			Assert.Equal(4, Ui.Get<ComboBox>(dlg, "cbxStatus").SelectedIndex);
 			Assert.Equal("0000-00-00", Ui.Get<TextBox>(dlg, "txtDateStart").Text);
 			Assert.Equal(Tomorrow(), Ui.Get<TextBox>(dlg, "txtDateEnd").Text);
 			Assert.True(Ui.Get<CheckBox>(dlg, "chkBlurredQuery").Checked);
