@@ -386,7 +386,7 @@ namespace module40
         private void KeyPressNum(System.Object sender, System.Windows.Forms.KeyPressEventArgs e){
 
             char chKey=e.KeyChar;
-            if(chKey==13) {//回车
+            if(chKey==(char)Keys.Enter) {//回车
                 // Marking Enter as handled stops the key from reaching the box, and focus moves on
                 // by hand instead.
                 e.Handled=true;
@@ -407,7 +407,7 @@ namespace module40
                     cbxAddPack.Focus();
                 }
             }
-            else if(chKey==8||chKey=='.')
+            else if(chKey==(char)Keys.Back||chKey=='.')
                 ; //退格键和小数点
             else if(chKey<'0'||chKey>'9')
                 e.Handled=true;//非数字，过滤掉
@@ -416,7 +416,7 @@ namespace module40
 
         private void KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e){
 
-            if(e.KeyChar==13) {//回车
+            if(e.KeyChar==(char)Keys.Enter) {//回车
 
                 e.Handled=true;
                 if(sender.Equals(cbxAddPack)) {
